@@ -93,6 +93,8 @@ public class GameManager : MonoBehaviour {
 		txt_zebra = this.transform.FindChild("txt_zebra").GetComponent<GUIText>();
 		txt_zebra.pixelOffset = new Vector2(-47, -Screen.height/2 + 20);
 		
+		txt_ammo = this.transform.FindChild("txt_ammo").GetComponent<GUIText>();
+		
 		txt_time.text = TimeUtil.FormatSecondToString(m_time, true);
 		lastTime = Time.time;
 	}
