@@ -12,7 +12,6 @@ public class Host {
 	const BindingFlags methods = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 	int frame;
 	HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
-	Transform ui;
 
 	public static int Main(string[] args) {
 		Host host = new Host();
@@ -146,7 +145,7 @@ public class Host {
 
 	void BuildGameUI() {
 		Make("Player", null).AddComponent<PlayerHP>();
-		ui = Make("GameUI", null).transform;
+		Transform ui = Make("GameUI", null).transform;
 		Transform game = Make("game", ui).transform;
 		Children<UILabel>(game, "txt_HP", "txt_time", "txt_scoreshow");
 		Children<UILabel>(Make("animalUI", ui).transform, "txt_zebra", "txt_stag", "txt_elephant", "txt_bear", "txt_lion", "txt_score");
@@ -213,7 +212,7 @@ public class Host {
 			r.AppendFormat("{0}: state {1} at {2}\n", goat.name, ((GoatEnemy)goat).GetState(), Where(((GoatEnemy)goat).transform));
 		if (GameUI.Instance != null)
 			r.AppendFormat("show_dead={0} show_next={1} star2={2} star3={3}\n", GameUI.Instance.show_dead, GameUI.Instance.show_next,
-				ui.Find("game/ButtonGroup/txt_next/star2").gameObject.activeSelf, ui.Find("game/ButtonGroup/txt_next/star3").gameObject.activeSelf);
+				Shown("star2"), Shown("star3"));
 		if (GameManager.Instance != null)
 			r.AppendFormat("show_dead={0} show_next={1}\n", GameManager.Instance.show_dead, GameManager.Instance.show_next);
 		r.AppendLine("gui: " + string.Join(" ", GUI.drawn));
@@ -221,6 +220,10 @@ public class Host {
 		if (int.TryParse(MadLevel.arguments, out number))
 			r.AppendLine(Entry("Level " + number) + "; " + Entry("Level " + (number + 1)));
 		return r.ToString().TrimEnd();
+	}
+
+	static bool Shown(string star) {
+		return GameUI.Instance.transform.Find("game/ButtonGroup/txt_next/" + star).gameObject.activeSelf;
 	}
 
 	static string Where(Transform t) {

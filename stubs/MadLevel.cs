@@ -9,7 +9,7 @@ namespace MadLevelManager {
 
 	public class MadLevel {
 		public static string arguments = "";
-		public static string currentLevelName = "";
+		static string currentLevelName = "";
 
 		// Each level's name and arguments: GameUI's levels 1 to 18, then GameManager's four.
 		static List<string[]> levels = MakeLevels();
