@@ -82,6 +82,10 @@ public class FatEnemy : MonoBehaviour {
 		{
 			SetState(RUN);
 		}
+		else
+		{
+			SetState(WALK);
+		}
 		switch (state)
 		{	
 		//在有效范围内，随机游荡

@@ -119,7 +119,7 @@ public class GoatEnemy : MonoBehaviour {
 			
 			case IDLELOOKAROUND:
 				Speed = 0;	
-				action = "idleEat";
+				action = "idleLookAround";
 				break;
 			
 			case GALOP:
