@@ -276,7 +276,7 @@ public class GameUI : MonoBehaviour {
 	}
 
     /// <summary>
-    /// Builds the per-level table: time limit in seconds, required count per animal index (slot 5
+    /// Builds the per-level table: time limit in seconds, required count per animal index (SCORE
     /// is a score target) and which two indices are the goals. Levels outside 1 to 18 get a zero
     /// time limit, which the countdown reads as already expired.
     /// </summary>
@@ -287,118 +287,118 @@ public class GameUI : MonoBehaviour {
 		switch(current_level){
 		case 1:
 			enemySetting.time = 70;
-			enemySetting.enemies[0]=1;
+			enemySetting.enemies[ZEBRA]=1;
 			// A single-goal level points both targets at the same index so the two-goal check in
 			// Update still works.
-			target1 = target2 = 0;
+			target1 = target2 = ZEBRA;
 			break;
 		case 2:
 			enemySetting.time = 85;
-			enemySetting.enemies[0]=2;
-			enemySetting.enemies[1]=1;
-			target1=0;
-			target2=1;
+			enemySetting.enemies[ZEBRA]=2;
+			enemySetting.enemies[STAG]=1;
+			target1=ZEBRA;
+			target2=STAG;
 			break;
 		case 3:
 			enemySetting.time = 95;
-			enemySetting.enemies[5]=800;
-			target1 = 5;
-			target2 = 5;
+			enemySetting.enemies[SCORE]=800;
+			target1 = SCORE;
+			target2 = SCORE;
 			break;
 		case 4:
 			enemySetting.time = 105;
-			enemySetting.enemies[5]=1000;
-			target1 = 5;
-			target2 = 5;
+			enemySetting.enemies[SCORE]=1000;
+			target1 = SCORE;
+			target2 = SCORE;
 			break;
 		case 5:
 			enemySetting.time = 100;
-			enemySetting.enemies[1]=3;
-			target1 = 1;
-			target2 = 1;
+			enemySetting.enemies[STAG]=3;
+			target1 = STAG;
+			target2 = STAG;
 			break;
 		case 6:
 			enemySetting.time = 105;
-			enemySetting.enemies[1]=2;
-			enemySetting.enemies[2]=1;
-			target1 = 1;
-			target2 = 2;
+			enemySetting.enemies[STAG]=2;
+			enemySetting.enemies[ELEPHANT]=1;
+			target1 = STAG;
+			target2 = ELEPHANT;
 			break;
 		case 7:
 			enemySetting.time = 115;
-			enemySetting.enemies[5]=1000;
-			target1 = 5;
-			target2 = 5;
+			enemySetting.enemies[SCORE]=1000;
+			target1 = SCORE;
+			target2 = SCORE;
 			break;
 		case 8:
 			enemySetting.time = 125;
-			enemySetting.enemies[5]=1200;
-			target1 = 5;
-			target2 = 5;
+			enemySetting.enemies[SCORE]=1200;
+			target1 = SCORE;
+			target2 = SCORE;
 			break;
 		case 9:
 			enemySetting.time = 120;
-			enemySetting.enemies[2]=3;
-			target1 = 2;
-			target2 = 2;
+			enemySetting.enemies[ELEPHANT]=3;
+			target1 = ELEPHANT;
+			target2 = ELEPHANT;
 			break;
 		case 10:
 			enemySetting.time = 125;
-			enemySetting.enemies[2]=2;
-			enemySetting.enemies[0]=1;
-			target1 = 2;
-			target2 = 0;
+			enemySetting.enemies[ELEPHANT]=2;
+			enemySetting.enemies[ZEBRA]=1;
+			target1 = ELEPHANT;
+			target2 = ZEBRA;
 			break;
 		case 11:
 			enemySetting.time = 135;
-			enemySetting.enemies[5]=1000;
-			target1 = 5;
-			target2 = 5;
+			enemySetting.enemies[SCORE]=1000;
+			target1 = SCORE;
+			target2 = SCORE;
 			break;
 		case 12:
 			enemySetting.time = 145;
-			enemySetting.enemies[5]=1300;
-			target1 = 5;
-			target2 = 5;
+			enemySetting.enemies[SCORE]=1300;
+			target1 = SCORE;
+			target2 = SCORE;
 			break;
 		case 13:
 			enemySetting.time = 145;
-			enemySetting.enemies[2]=4;
-			target1 = 2;
-			target2 = 2;
+			enemySetting.enemies[ELEPHANT]=4;
+			target1 = ELEPHANT;
+			target2 = ELEPHANT;
 			break;
 		case 14:
 			enemySetting.time = 150;
-			enemySetting.enemies[2]=2;
-			enemySetting.enemies[3]=2;
-			target1 = 2;
-			target2 = 3;
+			enemySetting.enemies[ELEPHANT]=2;
+			enemySetting.enemies[BEAR]=2;
+			target1 = ELEPHANT;
+			target2 = BEAR;
 			break;
 		case 15:
 			enemySetting.time = 155;
-			enemySetting.enemies[5]=1600;
-			target1 = 5;
-			target2 = 5;
+			enemySetting.enemies[SCORE]=1600;
+			target1 = SCORE;
+			target2 = SCORE;
 			break;
 		case 16:
 			enemySetting.time = 165;
-			enemySetting.enemies[3]=3;
-			enemySetting.enemies[1]=2;
-			target1 = 3;
-			target2 = 1;
+			enemySetting.enemies[BEAR]=3;
+			enemySetting.enemies[STAG]=2;
+			target1 = BEAR;
+			target2 = STAG;
 			break;
 		case 17:
 			enemySetting.time = 170;
-			enemySetting.enemies[5]=1900;
-			target1 = 5;
-			target2 = 5;
+			enemySetting.enemies[SCORE]=1900;
+			target1 = SCORE;
+			target2 = SCORE;
 			break;
 		case 18:
 			enemySetting.time = 185;
-			enemySetting.enemies[3]=3;
-			enemySetting.enemies[0]=4;
-			target1 = 3;
-			target2 = 0;
+			enemySetting.enemies[BEAR]=3;
+			enemySetting.enemies[ZEBRA]=4;
+			target1 = BEAR;
+			target2 = ZEBRA;
 			break;
         }
     }

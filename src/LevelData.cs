@@ -1,5 +1,5 @@
 /// <summary>
-/// Per-level settings: time in seconds, and enemies as [lions, zebras] required.
+/// Per-level settings: time in seconds, and in enemies the count required of each kind of animal.
 /// </summary>
 public class LevelData {
     public int time = 0;
