@@ -62,8 +62,7 @@ public class FatEnemy : MonoBehaviour {
 		// Crossfades every frame to whatever clip SetState last chose in action.
 		Myself.animation.CrossFade(action, 0.2f);
 		Vector3 playerPos = player.position;
-		float dis = 0.0f;
-		dis = Vector3.Distance(playerPos, this.transform.position);
+		float dis = Vector3.Distance(playerPos, this.transform.position);
 		if (dis < AttackDis)
 		{
 			// rand 0 means no attack is picked yet; Range's upper bound is exclusive, so this
@@ -105,12 +104,12 @@ public class FatEnemy : MonoBehaviour {
 				timethink-- ;
 			}
 			GetComponent<Rigidbody>().drag = 1;
-			GetComponent<Rigidbody>().angularDrag = 0.05f;;
+			GetComponent<Rigidbody>().angularDrag = 0.05f;
 			break;
 		case RUN:
 			targetPosition = playerPos;
 			GetComponent<Rigidbody>().drag = 1;
-			GetComponent<Rigidbody>().angularDrag = 0.05f;;
+			GetComponent<Rigidbody>().angularDrag = 0.05f;
 			break;
 		case CLAWSATTACK:
 		case JUMPATTACK:

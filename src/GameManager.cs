@@ -73,13 +73,13 @@ public class GameManager : MonoBehaviour {
 		
 		
 		health = this.transform.FindChild("health").GetComponent<GUITexture>();
-		health.pixelInset = new Rect(2, (float)(Screen.height-32), 30, 30);
+		health.pixelInset = new Rect(2, Screen.height-32, 30, 30);
 		
 		lion = this.transform.FindChild("lion").GetComponent<GUITexture>();
-		lion.pixelInset = new Rect((float)(Screen.width/2 - 150), 5, 30, 30);
+		lion.pixelInset = new Rect(Screen.width/2 - 150, 5, 30, 30);
 		
 		zebra = this.transform.FindChild("zebra").GetComponent<GUITexture>();
-		zebra.pixelInset = new Rect((float)(Screen.width/2 - 90), 5, 30, 30);
+		zebra.pixelInset = new Rect(Screen.width/2 - 90, 5, 30, 30);
 
 		txt_life = this.transform.FindChild("txt_life").GetComponent<GUIText>();
 		txt_life.pixelOffset = new Vector2(-Screen.width/2 + 40, Screen.height/2 - 17);
